@@ -47,10 +47,10 @@ public class Player : MonoBehaviour {
 	void Update () {
 		movement = Vector2.zero;
 		cameraMovement = Vector2.zero;
-		movement.y += InputWrapper.GetAxis("Movement");
-		movement.x += InputWrapper.GetAxis("Strafe");
-		cameraMovement.y += InputWrapper.GetAxis("Camyaw");
-		cameraMovement.x += InputWrapper.GetAxis("Campitch");
+		movement.y += InputWrapper.GetAxis("Vertical1");
+		movement.x += InputWrapper.GetAxis("Horizontal1");
+		cameraMovement.x += InputWrapper.GetAxis("Horizontal2");
+		cameraMovement.y += InputWrapper.GetAxis("Vertical2");
 		jump = InputWrapper.GetButtonDown("Jump");
 		// Caps diagonal input at length 1, e.g. (1,1) becomes about (0.71,0.71).
 		if (movement.magnitude > 1) movement = movement.normalized;

@@ -198,7 +198,7 @@ public class PlayerControl : MonoBehaviour {
 	}
 	
 	private void Die() {
-		
+		enabled = false;
 	}
 	
 	private void UpdateWeapon() {
@@ -360,10 +360,10 @@ public class PlayerControl : MonoBehaviour {
 		
 		if(ZScript.Get("GoodPoints") > ZScript.Get("BadPoints")) {
 			Debug.Log ("loading good ending");
-			Application.LoadLevel("badEnd");
-		}else if (ZScript.Get("GoodPoints") <= ZScript.Get("BadPoints")){
-			Debug.Log ("loading good ending");
 			Application.LoadLevel("goodEnd");
+		}else if (ZScript.Get("GoodPoints") <= ZScript.Get("BadPoints")){
+			Debug.Log ("loading bad ending");
+			Application.LoadLevel("badEnd");
 		}else{
 			Application.LoadLevel("goodEnd");
 		}

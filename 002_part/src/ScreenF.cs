@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public static class ScreenF {
+	public static Rect all {
+		get { return new Rect(0, 0, Screen.width, Screen.height); }
+	}
+}
