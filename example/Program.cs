@@ -34,6 +34,11 @@ public static class Program
 					Engine.keys.Remove(KeyCode.Mouse0);
 					Engine.click = null;
 					break;
+				case "scroll":
+					Engine.scroll = float.Parse(word[1]);
+					Run(1);
+					Engine.scroll = 0;
+					break;
 				case "wait": Run(word.Length > 1 ? int.Parse(word[1]) : 1); break;
 				case "show": Show(); break;
 				case "equip":
@@ -57,9 +62,23 @@ public static class Program
 		GameObject player = GameObject.Find("Player");
 		if(player) {
 			Mortal m = player.GetComponent<Mortal>();
-			System.Console.WriteLine("player at " + player.transform.position + ", rotation " + player.transform.eulerAngles + (m ? ", hp " + m.hp : ""));
+			Weapon w = player.GetComponent<Weapon>();
+			System.Console.WriteLine("player at " + player.transform.position + ", rotation " + player.transform.eulerAngles + (m ? ", hp " + m.hp : "") + (w ? ", recoil effect " + w.recoilEffect : ""));
+			Camera c = player.GetComponentInChildren<Camera>();
+			if(c) System.Console.WriteLine("its camera's rotation " + c.transform.eulerAngles + ", field of view " + c.fieldOfView.ToString("0.0"));
 		}
-		foreach(Transform t in Object.FindObjectsOfType(typeof(Transform))) System.Console.WriteLine("  " + t.name + " " + t.position);
+		foreach(Transform t in Object.FindObjectsOfType(typeof(Transform))) {
+			string about = "  " + t.name + " " + t.position;
+			Renderer r = t.GetComponent<Renderer>();
+			if(r) about += (r.enabled ? " shown " : " hidden ") + r.materials[0].color;
+			MeshFilter f = t.GetComponent<MeshFilter>();
+			if(f && f.mesh) about += ", mesh " + f.mesh;
+			Animation a = t.GetComponent<Animation>();
+			if(a && a.playing != null) about += ", plays " + a.playing + " at speed " + a[a.playing].speed;
+			Animator n = t.GetComponent<Animator>();
+			if(n && n.playing != null) about += ", plays " + n.playing;
+			System.Console.WriteLine(about);
+		}
 		foreach(var d in Engine.drawn) System.Console.WriteLine("  gui " + d.kind + " " + d.rect + " " + d.text + " " + d.color);
 	}
 }

@@ -13,9 +13,8 @@ public class Mortal : MonoBehaviour {
 	/// Sends "Die" to this object and its children once, when hp reaches 0.
 	/// </summary>
 	public void Hit(Attack a) {
-		hp -= a.amount;
-		if(hp <= 0 && !dead) {
-			hp = 0;
+		hp = Mathf.Max(hp - a.amount, 0.0f);
+		if(hp == 0 && !dead) {
 			dead = true;
 			UnityF.Broadcast(transform, "Die");
 		}

@@ -13,6 +13,7 @@ namespace UnityEngine
 		public static Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 		public static HashSet<KeyCode> keys = new HashSet<KeyCode>();
 		public static Vector2? click;
+		public static float scroll;
 		/// <summary>What the last frame drew on the GUI.</summary>
 		public static List<(string kind, Rect rect, string text, Color color)> drawn = new List<(string, Rect, string, Color)>();
 		/// <summary>Every line printed: level loads, sounds, Debug.Log, Quit and script errors.</summary>

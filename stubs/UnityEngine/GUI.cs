@@ -23,8 +23,10 @@ namespace UnityEngine
 
 		public static void DrawTexture(Rect position, Texture image) { Draw("DrawTexture", position, "" + image); }
 
+		/// <summary>Scrolls by the host's Engine.scroll, as a mouse wheel would.</summary>
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
 		{
+			scrollPosition.y = Mathf.Clamp(scrollPosition.y + Engine.scroll, 0, Mathf.Max(0, viewRect.height - position.height));
 			Draw("ScrollView", position, null);
 			offset = new Vector2(position.x - scrollPosition.x, position.y - scrollPosition.y);
 			clip = position;
