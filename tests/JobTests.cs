@@ -6,8 +6,6 @@ using Xunit;
 /// </summary>
 public class JobTests
 {
-	static Transform player { get { return GameObject.Find("Player").transform; } }
-
 	[Fact]
 	public void IntroFadesToEachPanelThenLoadsMain()
 	{
@@ -28,17 +26,17 @@ public class JobTests
 	{
 		Play.Load("main");
 		Play.Hold(KeyCode.W, 25);
-		Assert.True(player.position.z > 1);
+		Assert.True(Play.player.position.z > 1);
 		Assert.True(Play.Logged("sound Footstep"));
 		Assert.NotEqual(0.3f, GameObject.Find("ViewModel").transform.localPosition.x, 3);
 		Play.Hold(KeyCode.RightArrow, 3);
-		Assert.Equal(0, player.eulerAngles.y, 1);
+		Assert.Equal(0, Play.player.eulerAngles.y, 1);
 		Play.Click(400, 300);
 		Play.Hold(KeyCode.RightArrow, 3);
-		Assert.Equal(15, player.eulerAngles.y, 1);
+		Assert.Equal(15, Play.player.eulerAngles.y, 1);
 		Engine.keys.Add(KeyCode.C);
 		Play.Frames(60);
-		Assert.Equal(0.8f, player.GetComponent<CharacterController>().height, 1);
+		Assert.Equal(0.8f, Play.player.GetComponent<CharacterController>().height, 1);
 	}
 
 	[Fact]
@@ -109,9 +107,9 @@ public class JobTests
 		Play.Frames(130);
 		Assert.True(control.grabbed);
 		Assert.True(Play.Get<Hint>("HintGrabbed").showing);
-		Vector3 at = player.position;
+		Vector3 at = Play.player.position;
 		Play.Hold(KeyCode.W, 30);
-		Assert.Equal(at, player.position);
+		Assert.Equal(at, Play.player.position);
 		Assert.True(hp.hp < 10);
 		Assert.True(Play.Logged("sound Flesh_Hit"));
 		for(int i = 0; i < 4; i++) Play.Hold(KeyCode.Mouse0);
@@ -300,15 +298,15 @@ public class JobTests
 	public void StabbedToDeathTheCameraDropsAndControlsStop()
 	{
 		Play.Load("main");
-		for(int i = 0; i < 10; i++) player.Broadcast("Stabbed");
+		for(int i = 0; i < 10; i++) Play.player.Broadcast("Stabbed");
 		Play.Frames(1);
 		Transform cam = GameObject.Find("Camera").transform;
 		Assert.Null(cam.parent);
 		Assert.NotNull(cam.GetComponent<Rigidbody>());
 		Assert.True(Play.Logged("sound Death"));
-		Vector3 at = player.position;
+		Vector3 at = Play.player.position;
 		Play.Hold(KeyCode.W, 20);
-		Assert.Equal(at, player.position);
+		Assert.Equal(at, Play.player.position);
 		Assert.NotEqual(new Vector3(0, 1, 0), cam.position);
 	}
 
@@ -316,18 +314,18 @@ public class JobTests
 	public void RigidbodyPlayerStartsAtRespawnWalksTurnsAndStepsUp()
 	{
 		Play.Load("walk");
-		Assert.Equal(new Vector3(0, 1, 0), player.position);
+		Assert.Equal(new Vector3(0, 1, 0), Play.player.position);
 		Play.Hold(KeyCode.W, 100);
-		Assert.True(player.position.z > 4);
-		Assert.Equal(1.3f, player.position.y, 2);
+		Assert.True(Play.player.position.z > 4);
+		Assert.Equal(1.3f, Play.player.position.y, 2);
 		Play.Hold(KeyCode.RightArrow, 5);
-		Assert.Equal(215, player.eulerAngles.y, 1);
+		Assert.Equal(215, Play.player.eulerAngles.y, 1);
 		Play.Hold(KeyCode.UpArrow, 20);
-		Assert.Equal(271, player.GetComponentInChildren<Camera>().transform.eulerAngles.x, 1);
-		Rigidbody body = player.GetComponent<Rigidbody>();
+		Assert.Equal(271, Play.player.GetComponentInChildren<Camera>().transform.eulerAngles.x, 1);
+		Rigidbody body = Play.player.GetComponent<Rigidbody>();
 		Play.Hold(KeyCode.Space);
 		float rising = body.velocity.y;
-		Assert.True(rising > 0 && player.position.y > 1.35f);
+		Assert.True(rising > 0 && Play.player.position.y > 1.35f);
 		Play.Hold(KeyCode.Space);
 		Assert.True(body.velocity.y < rising);
 	}
@@ -359,7 +357,7 @@ public class JobTests
 		Item item = new Item { type = "Weapon" };
 		item.stats["recoilEffect"] = 3;
 		Play.Frames(1);
-		player.gameObject.BroadcastMessage("Equip", item, SendMessageOptions.DontRequireReceiver);
+		Play.player.gameObject.BroadcastMessage("Equip", item, SendMessageOptions.DontRequireReceiver);
 		Play.Frames(1);
 		Assert.Equal(3, Play.Get<Weapon>("Player").recoilEffect);
 	}

@@ -8,6 +8,8 @@ using Xunit;
 /// </summary>
 static class Play
 {
+	public static Transform player { get { return GameObject.Find("Player").transform; } }
+
 	public static void Load(string scene)
 	{
 		Scenes.Register();

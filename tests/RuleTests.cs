@@ -6,8 +6,6 @@ using Xunit;
 /// </summary>
 public class RuleTests
 {
-	static Transform player { get { return GameObject.Find("Player").transform; } }
-
 	[Fact]
 	public void EscapeClearsABindingAndPollingGivesUpAfterFiveSeconds()
 	{
@@ -31,10 +29,10 @@ public class RuleTests
 	{
 		Play.Load("main");
 		Play.Hold(KeyCode.W, 50);
-		float walked = player.position.z;
+		float walked = Play.player.position.z;
 		Engine.keys.Add(KeyCode.LeftShift);
 		Play.Hold(KeyCode.W, 50);
-		Assert.True(player.position.z - walked > walked * 1.3f);
+		Assert.True(Play.player.position.z - walked > walked * 1.3f);
 		PlayerControl control = Play.Get<PlayerControl>("Player");
 		Assert.False(control.running);
 		Play.Hold(KeyCode.W);
