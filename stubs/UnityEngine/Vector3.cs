@@ -37,9 +37,7 @@ namespace UnityEngine
 		public static implicit operator Vector3(N.Vector3 v) { return new Vector3(v.X, v.Y, v.Z); }
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return (N.Vector3)a + (N.Vector3)b; }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return (N.Vector3)a - (N.Vector3)b; }
-		public static Vector3 operator -(Vector3 a) { return -(N.Vector3)a; }
 		public static Vector3 operator *(Vector3 a, float f) { return (N.Vector3)a * f; }
-		public static Vector3 operator *(float f, Vector3 a) { return (N.Vector3)a * f; }
 		public static Vector3 operator /(Vector3 a, float f) { return (N.Vector3)a / f; }
 		public static bool operator ==(Vector3 a, Vector3 b) { return (N.Vector3)a == (N.Vector3)b; }
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
