@@ -168,10 +168,15 @@ public class JobTests
 		Play.Frames(55);
 		Assert.False(door.opened);
 
+		// A spider knifed as it comes out dies there, a still corpse.
 		Play.Put("Player", 0, 1, 40.5f);
 		Play.Hold(KeyCode.E);
-		Play.Frames(55);
-		Assert.NotNull(GameObject.Find("Spider(Clone)"));
+		Play.Frames(47);
+		Play.Put("Player", 0, 1, 41.6f);
+		Play.Hold(KeyCode.Mouse0);
+		Play.Frames(50);
+		Assert.Equal(good + 2, ZScript.Get("GoodPoints"));
+		Assert.Equal(0, GameObject.Find("Spider(Clone)").transform.position.y, 0);
 	}
 
 	[Fact]

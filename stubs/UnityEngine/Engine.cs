@@ -67,6 +67,8 @@ namespace UnityEngine
 			Time.time += Time.deltaTime;
 			Time.timeSinceLevelLoad += Time.deltaTime;
 			Call("FixedUpdate", true);
+			// What FixedUpdate made starts before its triggers meet anything.
+			Call(null, true);
 			Physics.Step();
 			Call("Update", true);
 			foreach(var r in routines.ToArray())
@@ -148,7 +150,7 @@ namespace UnityEngine
 
 		static void Kill(Object o)
 		{
-			if(o.destroyed) return;
+			if(!o) return;
 			GameObject g = o as GameObject;
 			if(g != null) {
 				foreach(Transform child in g.transform.children.ToArray()) Kill(child.gameObject);
