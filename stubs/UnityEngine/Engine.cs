@@ -109,7 +109,7 @@ namespace UnityEngine
 					GUI.color = Color.white;
 					GUI.matrix = Matrix4x4.identity;
 				}
-				Send(b, message, null);
+				if(message != null) Send(b, message, null);
 			}
 		}
 
