@@ -35,7 +35,8 @@ public static class Scenes
 		player.AddComponent<Rigidbody>().drag = 5;
 		Box(player, 1, 2, 1);
 		player.AddComponent<Player>();
-		Make("Camera", 0, 3.8f, -10, player.transform).AddComponent<Camera>();
+		// Player.cs takes the body's -forward as its front, so the camera looks that way.
+		Make("Camera", 0, 3.8f, -10, player.transform).AddComponent<Camera>().transform.rotation = Quaternion.Euler(0, 180, 0);
 	}
 
 	static void MainLevel()
@@ -65,7 +66,10 @@ public static class Scenes
 		cam.AddComponent<PlayerCamera>();
 		cam.AddComponent<DrawsReticle>();
 		cam.AddComponent<DrawsReload>();
-		Make("HintGrabbed", 0, 0, 0).AddComponent<Hint>().image = GUIF.pixel;
+		Hint grabbedHint = Make("HintGrabbed", 0, 0, 0).AddComponent<Hint>();
+		grabbedHint.image = GUIF.pixel;
+		// PlayerControl drives this hint itself.
+		grabbedHint.enabled = false;
 		GameObject hint = Make("HintZone", 0, 1, 5);
 		Box(hint, 4, 2, 2).isTrigger = true;
 		hint.AddComponent<Hint>().image = GUIF.pixel;

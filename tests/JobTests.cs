@@ -60,6 +60,7 @@ public class JobTests
 		PlayerControl control = Play.Get<PlayerControl>("Player");
 		Play.Put("Player", 0, 1, 8.5f);
 		Play.Hold(KeyCode.E);
+		Play.Frames(2);
 		Assert.Equal("push", control.ani.playing);
 		Assert.Equal(11, GameObject.Find("PushableBox").transform.position.z, 3);
 		Engine.log.Clear();
@@ -107,6 +108,7 @@ public class JobTests
 		Play.Frames(130);
 		Assert.True(control.grabbed);
 		Assert.True(Play.Get<Hint>("HintGrabbed").showing);
+		Assert.Single(Engine.drawn.FindAll(d => d.rect.width == 160));
 		Vector3 at = Play.player.position;
 		Play.Hold(KeyCode.W, 30);
 		Assert.Equal(at, Play.player.position);
@@ -116,6 +118,10 @@ public class JobTests
 		Assert.True(control.grabbed);
 		Play.Hold(KeyCode.Mouse0);
 		Assert.False(control.grabbed);
+		// The villager stands where the player does, and the knife still reaches it.
+		Play.Hold(KeyCode.Mouse0);
+		Play.Frames(3);
+		Assert.NotNull(GameObject.Find("VillagerBody(Clone)"));
 	}
 
 	[Fact]
@@ -320,9 +326,12 @@ public class JobTests
 	{
 		Play.Load("walk");
 		Assert.Equal(new Vector3(0, 1, 0), Play.player.position);
+		Assert.True(Play.player.GetComponentInChildren<Camera>().transform.forward.z > 0.99f);
 		Play.Hold(KeyCode.W, 100);
 		Assert.True(Play.player.position.z > 4);
 		Assert.Equal(1.3f, Play.player.position.y, 2);
+		Play.Hold(KeyCode.D, 10);
+		Assert.True(Play.player.position.x > 0.1f);
 		Play.Hold(KeyCode.RightArrow, 5);
 		Assert.Equal(215, Play.player.eulerAngles.y, 1);
 		Play.Hold(KeyCode.UpArrow, 20);

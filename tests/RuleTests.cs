@@ -137,7 +137,13 @@ public class RuleTests
 		Play.Put("Player", 0, 1, 8.5f);
 		Play.Hold(KeyCode.R);
 		Play.Hold(KeyCode.E);
+		Play.Frames(40);
+		Play.Hold(KeyCode.Mouse0);
+		Play.Frames(14);
+		// The push is refused for the 0.5 s rule; no attack left over from the reload fires.
+		Play.Hold(KeyCode.E);
 		Play.Frames(5);
 		Assert.Equal(10, GameObject.Find("PushableBox").transform.position.z);
+		Assert.False(Play.Logged("hit"));
 	}
 }

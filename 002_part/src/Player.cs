@@ -48,7 +48,7 @@ public class Player : MonoBehaviour {
 		movement = Vector2.zero;
 		cameraMovement = Vector2.zero;
 		movement.y += InputWrapper.GetAxis("Vertical1");
-		movement.x += InputWrapper.GetAxis("Horizontal1");
+		movement.x -= InputWrapper.GetAxis("Horizontal1");
 		cameraMovement.x += InputWrapper.GetAxis("Horizontal2");
 		cameraMovement.y += InputWrapper.GetAxis("Vertical2");
 		jump = InputWrapper.GetButtonDown("Jump");

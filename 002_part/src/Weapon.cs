@@ -37,17 +37,20 @@ public class Weapon : MonoBehaviour {
 		}else if(unit.triggerDown && damage != null) {
 			Fire();
 		}
+		// An attack not fired on the frame it was made is dropped, not kept for a later press.
+		damage = null;
 	}
 
 	/// <summary>
-	/// The shot takes a copy of damage and uses it up, so only a new attack fires again.
+	/// The shot takes a copy of damage. It starts at the wielder, so a Unit standing there is met,
+	/// and flies muzzleDistance further to end where the muzzle's shot would.
 	/// </summary>
 	private void Fire() {
-		Transform shot = Instantiate(projectile, transform.position + transform.forward * muzzleDistance, transform.rotation) as Transform;
+		Transform shot = Instantiate(projectile, transform.position, transform.rotation) as Transform;
 		DealsDamage dealer = shot.GetComponent<DealsDamage>();
 		dealer.damage = new Attack(damage.type, damage.amount);
 		dealer.shooter = unit;
-		damage = null;
+		dealer.range += muzzleDistance;
 		recoil += recoilEffect;
 	}
 
