@@ -173,6 +173,12 @@ public class JobTests
 		Play.Hold(KeyCode.E);
 		Play.Frames(55);
 		Assert.False(door.opened);
+		door.distance = 45;
+		Play.Put("Player", 0, 1, 32.5f);
+		Play.Hold(KeyCode.E);
+		Play.Frames(30);
+		Assert.True(door.opened);
+		Assert.Equal(45, GameObject.Find("DoorHinge").transform.eulerAngles.y, 1);
 
 		// A spider knifed as it comes out dies there, a still corpse.
 		Play.Put("Player", 0, 1, 40.5f);
@@ -183,6 +189,12 @@ public class JobTests
 		Play.Frames(50);
 		Assert.Equal(good + 2, ZScript.Get("GoodPoints"));
 		Assert.Equal(0, GameObject.Find("Spider(Clone)").transform.position.y, 0);
+		TrapDoor trapDoor = Play.Get<TrapDoor>("TrapDoor");
+		trapDoor.distance = 45;
+		Play.Put("Player", -1, 1, 39.5f);
+		Play.Hold(KeyCode.E);
+		Play.Frames(30);
+		Assert.False(trapDoor.opened);
 	}
 
 	[Fact]
@@ -342,6 +354,11 @@ public class JobTests
 		Assert.True(rising > 0 && Play.player.position.y > 1.35f);
 		Play.Hold(KeyCode.Space);
 		Assert.True(body.velocity.y < rising);
+		// Turned a quarter, it walks onto the ledge from its side.
+		Play.Put("Player", 4, 1, 7).rotation = Quaternion.Euler(0, 90, 0);
+		body.velocity = Vector3.zero;
+		Play.Hold(KeyCode.W, 60);
+		Assert.Equal(1.3f, Play.player.position.y, 2);
 	}
 
 	[Fact]

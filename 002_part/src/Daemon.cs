@@ -80,9 +80,9 @@ public class Daemon : MonoBehaviour
 				// Each of the three columns takes a third of the width left after the vertical
 				// scrollbar.
 				Rect row = new Rect(0, 0, (where.width - GUI.skin.verticalScrollbar.fixedWidth - 1) * 0.333f, ScreenF.all.height * 0.075f);
-				// Content height is one row short of the binding count, since Reload and Sights
-				// are skipped below.
-				Rect viewRect = new Rect(0, 0, where.width - GUI.skin.verticalScrollbar.fixedWidth - 1, ((InputWrapper.bindings.Count - 1) * row.height));
+				// Content height is the header row plus a row for each binding, Reload and Sights
+				// included, as their rows stay blank below.
+				Rect viewRect = new Rect(0, 0, where.width - GUI.skin.verticalScrollbar.fixedWidth - 1, ((InputWrapper.bindings.Count + 1) * row.height));
 
 				// So ugly
 				scrollPos = GUI.BeginScrollView(where, scrollPos, viewRect);

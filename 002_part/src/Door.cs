@@ -42,7 +42,7 @@ public class Door : Unit
 
 			// Lerp clamps at 1, so the swing ends at distance/speed seconds; with 90 and 90 that
 			// is one second.
-			rotated = Mathf.Lerp(0, distance, distance / speed * elapsed);
+			rotated = Mathf.Lerp(0, distance, speed / distance * elapsed);
 
 			
 			if(!opened) 
@@ -69,7 +69,7 @@ public class Door : Unit
 			}
 
 			// set state
-			if(elapsed >= 1) 
+			if(elapsed >= distance / speed) 
 			{
 				moving = false;
 				opened = !opened;

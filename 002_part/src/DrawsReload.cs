@@ -86,7 +86,7 @@ public class DrawsReload : MonoBehaviour
 
     void DrawNormalReload()
     {
-		Texture2D texture = Resources.Load("pixel", typeof(Texture2D)) as Texture2D;
+		Texture2D texture = Resources.Load(graphic, typeof(Texture2D)) as Texture2D;
         
     	GUI.matrix = Matrix4x4.identity; // Prevents weirdness
 		Vector2 pivot = new Vector2(Screen.width / 2f, Screen.height / 2f);

@@ -51,7 +51,8 @@ public class Player : MonoBehaviour {
 		movement.x -= InputWrapper.GetAxis("Horizontal1");
 		cameraMovement.x += InputWrapper.GetAxis("Horizontal2");
 		cameraMovement.y += InputWrapper.GetAxis("Vertical2");
-		jump = InputWrapper.GetButtonDown("Jump");
+		// Kept until a physics step uses it, as frames may come faster than physics steps.
+		jump |= InputWrapper.GetButtonDown("Jump");
 		// Caps diagonal input at length 1, e.g. (1,1) becomes about (0.71,0.71).
 		if (movement.magnitude > 1) movement = movement.normalized;
 	}
@@ -61,7 +62,8 @@ public class Player : MonoBehaviour {
 		grounded = Physics.Raycast(stepCheck.position, Vector3.down, stepsize + 0.1f);
 		// If something blocks at foot height within 0.51 but nothing blocks at step height, the
 		// player is lifted by one stepsize.
-		if(movement != Vector2.zero && Physics.Raycast(groundAnchor.position, new Vector3(-movement.x, 0, movement.y), 0.51f) && !Physics.Raycast(stepCheck.position, new Vector3(-movement.x, 0, movement.y), 0.51f)) transform.position += new Vector3(0, stepsize, 0);
+		Vector3 ahead = transform.right * movement.x - transform.forward * movement.y;
+		if(movement != Vector2.zero && Physics.Raycast(groundAnchor.position, ahead, 0.51f) && !Physics.Raycast(stepCheck.position, ahead, 0.51f)) transform.position += new Vector3(0, stepsize, 0);
 		float temp = moveSpeed;
 		if(InputWrapper.GetButton("Sprint")) temp *= sprintMultiplier;
 		rigidbody.velocity -= transform.forward * movement.y * Time.fixedDeltaTime * temp;

@@ -40,7 +40,7 @@ public class TrapDoor : Unit
 
 			// Full angle is reached at distance/speed seconds; with defaults 90 and 90 that is one
 			// second.
-			rotated = Mathf.Lerp(0, distance, distance / speed * elapsed);
+			rotated = Mathf.Lerp(0, distance, speed / distance * elapsed);
 
 			
 			if(!opened) 
@@ -66,7 +66,7 @@ public class TrapDoor : Unit
 			}
 
 			// set state
-			if(elapsed >= 1) 
+			if(elapsed >= distance / speed) 
 			{
 				moving = false;
 				opened = !opened;
