@@ -34,10 +34,10 @@ public class Player : MonoBehaviour {
 	}
 	
 	void Start () {
-		GameObject st = GameObject.FindWithTag("Respawn");
-		if(st != null) {
-			transform.position = st.transform.position;
-			transform.rotation = st.transform.rotation;
+		GameObject respawn = GameObject.FindWithTag("Respawn");
+		if(respawn != null) {
+			transform.position = respawn.transform.position;
+			transform.rotation = respawn.transform.rotation;
 		}
 	}
 	
@@ -64,18 +64,18 @@ public class Player : MonoBehaviour {
 		// player is lifted by one stepsize.
 		Vector3 ahead = transform.right * movement.x - transform.forward * movement.y;
 		if(movement != Vector2.zero && Physics.Raycast(groundAnchor.position, ahead, 0.51f) && !Physics.Raycast(stepCheck.position, ahead, 0.51f)) transform.position += new Vector3(0, stepsize, 0);
-		float temp = moveSpeed;
-		if(InputWrapper.GetButton("Sprint")) temp *= sprintMultiplier;
-		rigidbody.velocity -= transform.forward * movement.y * Time.fixedDeltaTime * temp;
-		rigidbody.velocity += transform.right * movement.x * Time.fixedDeltaTime * temp;
+		float speed = moveSpeed;
+		if(InputWrapper.GetButton("Sprint")) speed *= sprintMultiplier;
+		rigidbody.velocity -= transform.forward * movement.y * Time.fixedDeltaTime * speed;
+		rigidbody.velocity += transform.right * movement.x * Time.fixedDeltaTime * speed;
 		if(jump && grounded) rigidbody.velocity += Vector3.up * jumpforce;
 		transform.RotateAround(transform.position, Vector3.up, cameraMovement.x * sensitivity);
-		float temppitch = playerCamera.transform.eulerAngles.x - cameraMovement.y * sensitivity;
+		float pitch = playerCamera.transform.eulerAngles.x - cameraMovement.y * sensitivity;
 		// eulerAngles.x runs from 0 to 360, so values past 180 mean looking up; with pitchup 89
 		// the lower bound is 271.
-		if(temppitch > 180) temppitch = Mathf.Max(temppitch, 360 - pitchup);
-		else temppitch = Mathf.Min(temppitch, pitchdown);
-		playerCamera.transform.eulerAngles = new Vector3(temppitch, playerCamera.transform.eulerAngles.y, playerCamera.transform.eulerAngles.z);
+		if(pitch > 180) pitch = Mathf.Max(pitch, 360 - pitchup);
+		else pitch = Mathf.Min(pitch, pitchdown);
+		playerCamera.transform.eulerAngles = new Vector3(pitch, playerCamera.transform.eulerAngles.y, playerCamera.transform.eulerAngles.z);
 		cameraMovement = Vector2.zero;
 		// Cleared so one press can't jump on several physics steps.
 		jump = false;
