@@ -71,10 +71,10 @@ public class DrawsReload : MonoBehaviour
     	// ring.
     	Rect position = new Rect(Screen.width / 2f - width / 2, Screen.height / 2f - bottom, width, height);
     	
-    	Color colors = finishedColor;
+    	Color fadingColor = finishedColor;
     	// The finished ring fades out linearly as timeout runs from finishedDelay down to 0.
-    	colors.a *= (timeout / finishedDelay);
-    	GUI.color = colors;
+    	fadingColor.a *= (timeout / finishedDelay);
+    	GUI.color = fadingColor;
         for (int i = 0; i < segments; i++)
         {
             // Each pass adds 360/segments degrees to the GUI matrix, so with 72 segments bars sit
@@ -98,7 +98,7 @@ public class DrawsReload : MonoBehaviour
         for (int i = 0; i < segments; i++)
         {
         	 GUI.color = color;
-             float segPercent = ((float)i / (float)segments);
+             float segPercent = i / segments;
              // Segments whose position in the ring passes the reload fraction are drawn dim.
              if (segPercent > reloadPercent)
              {

@@ -170,10 +170,9 @@ public class PlayerControl : MonoBehaviour {
 	}
 	
 	private void Stabbed() {
-		Attack A = new Attack();
 		Shake();
 		SoundMaster.Play("Flesh_Hit");
-		gameObject.GetComponent<Unit>().Hit(A);
+		gameObject.GetComponent<Unit>().Hit(new Attack());
 	}
 	
 	private void Shake() {
@@ -193,8 +192,7 @@ public class PlayerControl : MonoBehaviour {
 	}
 	
 	private void EquipWeapon(Item item) {
-		Weapon.Settings wset = Weapon.Settings.LoadFromTable(item.stats);
-		baseRecoilEffect = wset.recoilEffect;
+		baseRecoilEffect = Weapon.Settings.LoadFromTable(item.stats).recoilEffect;
 	}
 	
 	private void Die() {
