@@ -48,7 +48,6 @@ public class SpiderAI : MonoBehaviour
 				transform.LookAt(prey.transform);
 				// Keeps only yaw so the spider does not tilt toward targets above or below it.
 				transform.FlattenZX();
-				transform.FlattenZX();
 				Vector3 direction = (prey.transform.position - transform.position).normalized;
 				controller.Move(direction * speed * Time.deltaTime);
 				
@@ -57,7 +56,7 @@ public class SpiderAI : MonoBehaviour
 				if(distanceToPrey < grabDistance)
 				{
 					capturingPrey = false;
-					Transform g = Instantiate(ridingVillager, transform.position + new Vector3(0, 1, 0), Quaternion.identity) as Transform;
+					Transform g = Instantiate(ridingVillager, transform.position + Vector3.up, Quaternion.identity) as Transform;
 					Debug.Log(g);
 					g.parent = transform;
 					Destroy(prey.gameObject);
